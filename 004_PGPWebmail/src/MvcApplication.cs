@@ -2,7 +2,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using Pop3;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Net.Sockets;
 using PGPWebmail.Models;
 using PGPWebmail.Helpers;

@@ -1,5 +1,5 @@
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.IO;
 using PGPWebmail.Controllers.Utilidades;
 using System.Threading;
-using PGPWebmail.Models.Exceptions;
 
 namespace PGPWebmail.Controllers
 {

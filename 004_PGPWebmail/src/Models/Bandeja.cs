@@ -1,6 +1,6 @@
 namespace PGPWebmail.Models
 {
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.Objects.DataClasses;
     using System.Runtime.Serialization;
     using System;
     using System.ComponentModel;

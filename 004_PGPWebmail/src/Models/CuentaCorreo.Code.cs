@@ -1,5 +1,5 @@
 using System.Web;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using PGPWebmail.Models;
 using System.Net.Mail;
 using Pop3;

@@ -9,8 +9,8 @@ namespace PGPWebmail.Models {
 	/// </summary>
 	[global::System.Serializable()]
 	[global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-	[global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="PGPWebmailDbModel", Name="Email")]
-	public partial class Email : global::System.Data.Objects.DataClasses.EntityObject
+	[global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="PGPWebmailDbModel", Name="Email")]
+	public partial class Email : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
 		#region Factory Method
 		
@@ -34,7 +34,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// There are no comments for EmailId in the schema.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public long EmailId
 		{
@@ -48,7 +48,7 @@ namespace PGPWebmail.Models {
 				{
 					OnEmailIdChanging(value);
 					ReportPropertyChanging("EmailId");
-					_EmailId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+					_EmailId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 					ReportPropertyChanged("EmailId");
 					OnEmailIdChanged();
 				}
@@ -61,7 +61,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// There are no comments for fecha in the schema.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.DateTime fecha
 		{
@@ -73,7 +73,7 @@ namespace PGPWebmail.Models {
 			{
 				OnfechaChanging(value);
 				ReportPropertyChanging("fecha");
-				_fecha = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_fecha = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("fecha");
 				OnfechaChanged();
 			}
@@ -82,7 +82,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// There are no comments for asunto in the schema.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public string asunto
 		{
@@ -94,7 +94,7 @@ namespace PGPWebmail.Models {
 			{
 				OnasuntoChanging(value);
 				ReportPropertyChanging("asunto");
-				_asunto = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				_asunto = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				ReportPropertyChanged("asunto");
 				OnasuntoChanged();
 			}
@@ -103,7 +103,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// There are no comments for cuerpo in the schema.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public string cuerpo
 		{
@@ -115,7 +115,7 @@ namespace PGPWebmail.Models {
 			{
 				OncuerpoChanging(value);
 				ReportPropertyChanging("cuerpo");
-				_cuerpo = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				_cuerpo = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				ReportPropertyChanged("cuerpo");
 				OncuerpoChanged();
 			}
@@ -125,7 +125,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// There are no comments for BandejaBandejaId in the schema.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public int BandejaBandejaId
 		{
@@ -137,7 +137,7 @@ namespace PGPWebmail.Models {
 			{
 				OnBandejaBandejaIdChanging(value);
 				ReportPropertyChanging("BandejaBandejaId");
-				_BandejaBandejaId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_BandejaBandejaId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("BandejaBandejaId");
 				OnBandejaBandejaIdChanged();
 			}
@@ -147,7 +147,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// There are no comments for EmailAddrEmailAddrId in the schema.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Nullable<int> EmailAddrEmailAddrId
 		{
@@ -159,7 +159,7 @@ namespace PGPWebmail.Models {
 			{
 				OnEmailAddrEmailAddrIdChanging(value);
 				ReportPropertyChanging("EmailAddrEmailAddrId");
-				_EmailAddrEmailAddrId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_EmailAddrEmailAddrId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("EmailAddrEmailAddrId");
 				OnEmailAddrEmailAddrIdChanged();
 			}
@@ -189,19 +189,19 @@ namespace PGPWebmail.Models {
 		/// </summary>
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "FicheroAdjuntoEmail", "FicheroAdjunto")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "FicheroAdjuntoEmail", "FicheroAdjunto")]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		public global::System.Data.Objects.DataClasses.EntityCollection<FicheroAdjunto> adjuntos
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<FicheroAdjunto> adjuntos
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<FicheroAdjunto>("PGPWebmailDbModel.FicheroAdjuntoEmail", "FicheroAdjunto");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<FicheroAdjunto>("PGPWebmailDbModel.FicheroAdjuntoEmail", "FicheroAdjunto");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<FicheroAdjunto>("PGPWebmailDbModel.FicheroAdjuntoEmail", "FicheroAdjunto", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<FicheroAdjunto>("PGPWebmailDbModel.FicheroAdjuntoEmail", "FicheroAdjunto", value);
 				}
 			}
 		}
@@ -211,19 +211,19 @@ namespace PGPWebmail.Models {
 		/// </summary>
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "Para", "EmailAddr")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "Para", "EmailAddr")]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		public global::System.Data.Objects.DataClasses.EntityCollection<EmailAddr> para
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<EmailAddr> para
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EmailAddr>("PGPWebmailDbModel.Para", "EmailAddr");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EmailAddr>("PGPWebmailDbModel.Para", "EmailAddr");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EmailAddr>("PGPWebmailDbModel.Para", "EmailAddr", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EmailAddr>("PGPWebmailDbModel.Para", "EmailAddr", value);
 				}
 			}
 		}
@@ -233,19 +233,19 @@ namespace PGPWebmail.Models {
 		/// </summary>
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "Copia", "EmailAddr")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "Copia", "EmailAddr")]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		public global::System.Data.Objects.DataClasses.EntityCollection<EmailAddr> copia
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<EmailAddr> copia
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EmailAddr>("PGPWebmailDbModel.Copia", "EmailAddr");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EmailAddr>("PGPWebmailDbModel.Copia", "EmailAddr");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EmailAddr>("PGPWebmailDbModel.Copia", "EmailAddr", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EmailAddr>("PGPWebmailDbModel.Copia", "EmailAddr", value);
 				}
 			}
 		}
@@ -254,20 +254,20 @@ namespace PGPWebmail.Models {
 		/// No Metadata Documentation available.
 		/// </summary>
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "CopiaOculta", "EmailAddr")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "CopiaOculta", "EmailAddr")]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		public global::System.Data.Objects.DataClasses.EntityCollection<EmailAddr> copiaOculta
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<EmailAddr> copiaOculta
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EmailAddr>("PGPWebmailDbModel.CopiaOculta", "EmailAddr");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<EmailAddr>("PGPWebmailDbModel.CopiaOculta", "EmailAddr");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EmailAddr>("PGPWebmailDbModel.CopiaOculta", "EmailAddr", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<EmailAddr>("PGPWebmailDbModel.CopiaOculta", "EmailAddr", value);
 				}
 			}
 		}
@@ -278,16 +278,16 @@ namespace PGPWebmail.Models {
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "BandejaEmail", "Bandeja")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "BandejaEmail", "Bandeja")]
 		public Bandeja bandeja
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Bandeja>("PGPWebmailDbModel.BandejaEmail", "Bandeja").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Bandeja>("PGPWebmailDbModel.BandejaEmail", "Bandeja").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Bandeja>("PGPWebmailDbModel.BandejaEmail", "Bandeja").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Bandeja>("PGPWebmailDbModel.BandejaEmail", "Bandeja").Value = value;
 			}
 		}
 		/// <summary>
@@ -295,17 +295,17 @@ namespace PGPWebmail.Models {
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.ComponentModel.BrowsableAttribute(false)]
-		public global::System.Data.Objects.DataClasses.EntityReference<Bandeja> bandejaReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Bandeja> bandejaReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Bandeja>("PGPWebmailDbModel.BandejaEmail", "Bandeja");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Bandeja>("PGPWebmailDbModel.BandejaEmail", "Bandeja");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Bandeja>("PGPWebmailDbModel.BandejaEmail", "Bandeja", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Bandeja>("PGPWebmailDbModel.BandejaEmail", "Bandeja", value);
 				}
 			}
 		}
@@ -315,17 +315,17 @@ namespace PGPWebmail.Models {
 		/// </summary>
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "EmailEmailAddr", "EmailAddr")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "EmailEmailAddr", "EmailAddr")]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
 		public EmailAddr remite
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EmailAddr>("PGPWebmailDbModel.EmailEmailAddr", "EmailAddr").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EmailAddr>("PGPWebmailDbModel.EmailEmailAddr", "EmailAddr").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EmailAddr>("PGPWebmailDbModel.EmailEmailAddr", "EmailAddr").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EmailAddr>("PGPWebmailDbModel.EmailEmailAddr", "EmailAddr").Value = value;
 			}
 		}
 		/// <summary>
@@ -333,17 +333,17 @@ namespace PGPWebmail.Models {
 		/// </summary>
 		[global::System.ComponentModel.BrowsableAttribute(false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		public global::System.Data.Objects.DataClasses.EntityReference<EmailAddr> remiteReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<EmailAddr> remiteReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EmailAddr>("PGPWebmailDbModel.EmailEmailAddr", "EmailAddr");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<EmailAddr>("PGPWebmailDbModel.EmailEmailAddr", "EmailAddr");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<EmailAddr>("PGPWebmailDbModel.EmailEmailAddr", "EmailAddr", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<EmailAddr>("PGPWebmailDbModel.EmailEmailAddr", "EmailAddr", value);
 				}
 			}
 		}
@@ -437,8 +437,8 @@ namespace PGPWebmail.Models {
 	/// </purpose>
 	[global::System.Serializable()]
 	[global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-	[global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="PGPWebmailDbModel", Name="EmailAddr")]
-	public partial class EmailAddr : global::System.Data.Objects.DataClasses.EntityObject
+	[global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="PGPWebmailDbModel", Name="EmailAddr")]
+	public partial class EmailAddr : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
 		#region Factory Method
 		
@@ -460,7 +460,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// There are no comments for EmailAddrId in the schema.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Int32 EmailAddrId
 		{
@@ -474,7 +474,7 @@ namespace PGPWebmail.Models {
 				{
 					OnEmailAddrIdChanging(value);
 					ReportPropertyChanging("EmailAddrId");
-					_EmailAddrId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+					_EmailAddrId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 					ReportPropertyChanged("EmailAddrId");
 					OnEmailAddrIdChanged();
 				}
@@ -485,7 +485,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// There are no comments for direccion in the schema.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String direccion
 		{
@@ -497,7 +497,7 @@ namespace PGPWebmail.Models {
 			{
 				OndireccionChanging(value);
 				ReportPropertyChanging("direccion");
-				_direccion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+				_direccion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 				ReportPropertyChanged("direccion");
 				OndireccionChanged();
 			}
@@ -520,16 +520,16 @@ namespace PGPWebmail.Models {
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "EmailAddrCuentaCorreo", "CuentaCorreo")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "EmailAddrCuentaCorreo", "CuentaCorreo")]
 		public CuentaCorreo cuentaCorreo
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.EmailAddrCuentaCorreo", "CuentaCorreo").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.EmailAddrCuentaCorreo", "CuentaCorreo").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.EmailAddrCuentaCorreo", "CuentaCorreo").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.EmailAddrCuentaCorreo", "CuentaCorreo").Value = value;
 			}
 		}
 		/// <summary>
@@ -537,17 +537,17 @@ namespace PGPWebmail.Models {
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.ComponentModel.BrowsableAttribute(false)]
-		public global::System.Data.Objects.DataClasses.EntityReference<CuentaCorreo> cuentaCorreoReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<CuentaCorreo> cuentaCorreoReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.EmailAddrCuentaCorreo", "CuentaCorreo");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.EmailAddrCuentaCorreo", "CuentaCorreo");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<CuentaCorreo>("PGPWebmailDbModel.EmailAddrCuentaCorreo", "CuentaCorreo", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<CuentaCorreo>("PGPWebmailDbModel.EmailAddrCuentaCorreo", "CuentaCorreo", value);
 				}
 			}
 		}
@@ -558,16 +558,16 @@ namespace PGPWebmail.Models {
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "EmailAddrClavePGP", "ClavePGP")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "EmailAddrClavePGP", "ClavePGP")]
 		public ClavePGP clavePGP
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ClavePGP>("PGPWebmailDbModel.EmailAddrClavePGP", "ClavePGP").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ClavePGP>("PGPWebmailDbModel.EmailAddrClavePGP", "ClavePGP").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ClavePGP>("PGPWebmailDbModel.EmailAddrClavePGP", "ClavePGP").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ClavePGP>("PGPWebmailDbModel.EmailAddrClavePGP", "ClavePGP").Value = value;
 			}
 		}
 		/// <summary>
@@ -575,17 +575,17 @@ namespace PGPWebmail.Models {
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.ComponentModel.BrowsableAttribute(false)]
-		public global::System.Data.Objects.DataClasses.EntityReference<ClavePGP> clavePGPReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<ClavePGP> clavePGPReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ClavePGP>("PGPWebmailDbModel.EmailAddrClavePGP", "ClavePGP");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<ClavePGP>("PGPWebmailDbModel.EmailAddrClavePGP", "ClavePGP");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ClavePGP>("PGPWebmailDbModel.EmailAddrClavePGP", "ClavePGP", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ClavePGP>("PGPWebmailDbModel.EmailAddrClavePGP", "ClavePGP", value);
 				}
 			}
 		}
@@ -601,8 +601,8 @@ namespace PGPWebmail.Models {
 	/// </purpose>
 	[global::System.Serializable()]
 	[global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-	[global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="PGPWebmailDbModel", Name="FicheroAdjunto")]
-	public partial class FicheroAdjunto : global::System.Data.Objects.DataClasses.EntityObject
+	[global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="PGPWebmailDbModel", Name="FicheroAdjunto")]
+	public partial class FicheroAdjunto : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
 		#region Factory Method
 		
@@ -624,7 +624,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Int32 AdjuntoId
 		{
@@ -638,7 +638,7 @@ namespace PGPWebmail.Models {
 				{
 					OnAdjuntoIdChanging(value);
 					ReportPropertyChanging("AdjuntoId");
-					_AdjuntoId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+					_AdjuntoId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 					ReportPropertyChanged("AdjuntoId");
 					OnAdjuntoIdChanged();
 				}
@@ -649,7 +649,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String ruta
 		{
@@ -661,7 +661,7 @@ namespace PGPWebmail.Models {
 			{
 				OnrutaChanging(value);
 				ReportPropertyChanging("ruta");
-				_ruta = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+				_ruta = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 				ReportPropertyChanged("ruta");
 				OnrutaChanged();
 			}
@@ -670,7 +670,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Nullable<global::System.Guid> guid
 		{
@@ -682,7 +682,7 @@ namespace PGPWebmail.Models {
 			{
 				OnguidChanging(value);
 				ReportPropertyChanging("guid");
-				_guid = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_guid = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("guid");
 				OnguidChanged();
 			}
@@ -691,7 +691,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public string nombre
 		{
@@ -703,7 +703,7 @@ namespace PGPWebmail.Models {
 			{
 				OnnombreChanging(value);
 				ReportPropertyChanging("nombre");
-				_nombre = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				_nombre = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				ReportPropertyChanged("nombre");
 				OnnombreChanged();
 			}
@@ -712,7 +712,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public string contentType
 		{
@@ -724,7 +724,7 @@ namespace PGPWebmail.Models {
 			{
 				OncontentTypeChanging(value);
 				ReportPropertyChanging("contentType");
-				_contentType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+				_contentType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
 				ReportPropertyChanged("contentType");
 				OncontentTypeChanged();
 			}
@@ -753,16 +753,16 @@ namespace PGPWebmail.Models {
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "FicheroAdjuntoEmail", "Email")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "FicheroAdjuntoEmail", "Email")]
 		public Email email
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Email>("PGPWebmailDbModel.FicheroAdjuntoEmail", "Email").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Email>("PGPWebmailDbModel.FicheroAdjuntoEmail", "Email").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Email>("PGPWebmailDbModel.FicheroAdjuntoEmail", "Email").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Email>("PGPWebmailDbModel.FicheroAdjuntoEmail", "Email").Value = value;
 			}
 		}
 		/// <summary>
@@ -770,17 +770,17 @@ namespace PGPWebmail.Models {
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.ComponentModel.BrowsableAttribute(false)]
-		public global::System.Data.Objects.DataClasses.EntityReference<Email> emailReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Email> emailReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Email>("PGPWebmailDbModel.FicheroAdjuntoEmail", "Email");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Email>("PGPWebmailDbModel.FicheroAdjuntoEmail", "Email");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Email>("PGPWebmailDbModel.FicheroAdjuntoEmail", "Email", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Email>("PGPWebmailDbModel.FicheroAdjuntoEmail", "Email", value);
 				}
 			}
 		}
@@ -796,8 +796,8 @@ namespace PGPWebmail.Models {
 	/// </purpose>
 	[global::System.Serializable()]
 	[global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-	[global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="PGPWebmailDbModel", Name="SMTPServer")]
-	public partial class SMTPServer : global::System.Data.Objects.DataClasses.EntityObject
+	[global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="PGPWebmailDbModel", Name="SMTPServer")]
+	public partial class SMTPServer : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
 	{
 		#region Factory Method
 		
@@ -819,7 +819,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Int32 SMTPId
 		{
@@ -833,7 +833,7 @@ namespace PGPWebmail.Models {
 				{
 					OnSMTPIdChanging(value);
 					ReportPropertyChanging("SMTPId");
-					_SMTPId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+					_SMTPId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 					ReportPropertyChanged("SMTPId");
 					OnSMTPIdChanged();
 				}
@@ -844,7 +844,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.String host
 		{
@@ -856,7 +856,7 @@ namespace PGPWebmail.Models {
 			{
 				OnhostChanging(value);
 				ReportPropertyChanging("host");
-				_host = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+				_host = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 				ReportPropertyChanged("host");
 				OnhostChanged();
 			}
@@ -865,7 +865,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Int32 puerto
 		{
@@ -877,7 +877,7 @@ namespace PGPWebmail.Models {
 			{
 				OnpuertoChanging(value);
 				ReportPropertyChanging("puerto");
-				_puerto = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_puerto = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("puerto");
 				OnpuertoChanged();
 			}
@@ -886,7 +886,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Boolean requiereAutenticacion
 		{
@@ -898,7 +898,7 @@ namespace PGPWebmail.Models {
 			{
 				OnrequiereAutenticacionChanging(value);
 				ReportPropertyChanging("requiereAutenticacion");
-				_requiereAutenticacion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_requiereAutenticacion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("requiereAutenticacion");
 				OnrequiereAutenticacionChanged();
 			}
@@ -907,7 +907,7 @@ namespace PGPWebmail.Models {
 		/// <summary>
 		/// No Metadata Documentation available.
 		/// </summary>
-		[global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public global::System.Boolean requiereSSL
 		{
@@ -919,7 +919,7 @@ namespace PGPWebmail.Models {
 			{
 				OnrequiereSSLChanging(value);
 				ReportPropertyChanging("requiereSSL");
-				_requiereSSL = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+				_requiereSSL = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				ReportPropertyChanged("requiereSSL");
 				OnrequiereSSLChanged();
 			}
@@ -947,17 +947,17 @@ namespace PGPWebmail.Models {
 		/// </summary>
 		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
 		[global::System.Xml.Serialization.SoapIgnoreAttribute()]
-		[global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "SMTPServerCuentaCorreo", "CuentaCorreo")]
+		[global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "SMTPServerCuentaCorreo", "CuentaCorreo")]
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		public CuentaCorreo cuenta
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.SMTPServerCuentaCorreo", "CuentaCorreo").Value;
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.SMTPServerCuentaCorreo", "CuentaCorreo").Value;
 			}
 			set
 			{
-				((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.SMTPServerCuentaCorreo", "CuentaCorreo").Value = value;
+				((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.SMTPServerCuentaCorreo", "CuentaCorreo").Value = value;
 			}
 		}
 		/// <summary>
@@ -965,17 +965,17 @@ namespace PGPWebmail.Models {
 		/// </summary>
 		[global::System.Runtime.Serialization.DataMemberAttribute()]
 		[global::System.ComponentModel.BrowsableAttribute(false)]
-		public global::System.Data.Objects.DataClasses.EntityReference<CuentaCorreo> cuentaReference
+		public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<CuentaCorreo> cuentaReference
 		{
 			get
 			{
-				return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.SMTPServerCuentaCorreo", "CuentaCorreo");
+				return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<CuentaCorreo>("PGPWebmailDbModel.SMTPServerCuentaCorreo", "CuentaCorreo");
 			}
 			set
 			{
 				if ((value != null))
 				{
-					((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<CuentaCorreo>("PGPWebmailDbModel.SMTPServerCuentaCorreo", "CuentaCorreo", value);
+					((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<CuentaCorreo>("PGPWebmailDbModel.SMTPServerCuentaCorreo", "CuentaCorreo", value);
 				}
 			}
 		}

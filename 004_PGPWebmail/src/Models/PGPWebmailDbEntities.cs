@@ -1,6 +1,6 @@
 using System.Web;
-using System.Data.Objects;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.EntityClient;
 
 
 namespace PGPWebmail.Models

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq.Expressions;
 using System.Web;
 using System.Web.Security;
@@ -401,7 +401,7 @@ namespace PGPWebmail.Models
                         return usu;
                     }
                 }
-                catch (EntityException)
+                catch (System.Data.Entity.Core.EntityException)
                 {
                     throw (new ExcepcionPGPWebmail(ExcepcionPGPWebmail.ErrorCodes.BDTiempoExcedido));
                 }

@@ -7,8 +7,8 @@ namespace PGPWebmail.Models
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="PGPWebmailDbModel", Name="Usuario")]
-    public class Usuario : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="PGPWebmailDbModel", Name="Usuario")]
+    public class Usuario : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Metodos de generador de fábricas
         /// <summary>
@@ -32,7 +32,7 @@ namespace PGPWebmail.Models
         /// <summary>
         /// No Metadoc
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 UsuarioId
         {
@@ -45,7 +45,7 @@ namespace PGPWebmail.Models
                 if (_UsuarioId != value)
                 {
                     this.ReportPropertyChanging("UsuarioId");
-                    _UsuarioId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _UsuarioId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     this.ReportPropertyChanged("UsuarioId");
                 }
             }
@@ -55,7 +55,7 @@ namespace PGPWebmail.Models
         /// <summary>
         /// No Metadoc
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String password
         {
@@ -66,7 +66,7 @@ namespace PGPWebmail.Models
             set
             {
                 this.ReportPropertyChanging("password");
-                _password = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _password = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("password");
             }
         }
@@ -75,7 +75,7 @@ namespace PGPWebmail.Models
         /// <summary>
         /// No Metadoc
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Boolean esAdministrador
         {
@@ -86,7 +86,7 @@ namespace PGPWebmail.Models
             set
             {
                 this.ReportPropertyChanging("esAdministrador");
-                _esAdministrador = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _esAdministrador = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("esAdministrador");
             }
         }
@@ -95,7 +95,7 @@ namespace PGPWebmail.Models
         /// <summary>
         /// No Metadoc
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String nombre
         {
@@ -106,7 +106,7 @@ namespace PGPWebmail.Models
             set
             {
                 this.ReportPropertyChanging("nombre");
-                _nombre = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _nombre = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("nombre");
             }
         }
@@ -115,7 +115,7 @@ namespace PGPWebmail.Models
         /// <summary>
         /// No Metadoc
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String apellidos
         {
@@ -126,7 +126,7 @@ namespace PGPWebmail.Models
             set
             {
                 this.ReportPropertyChanging("apellidos");
-                _apellidos = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _apellidos = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("apellidos");
             }
         }
@@ -135,7 +135,7 @@ namespace PGPWebmail.Models
         /// <summary>
         /// No Metadoc
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String correoConfirmacion
         {
@@ -146,7 +146,7 @@ namespace PGPWebmail.Models
             set
             {
                 this.ReportPropertyChanging("correoConfirmacion");
-                _correoConfirmacion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _correoConfirmacion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 this.ReportPropertyChanged("correoConfirmacion");
             }
         }
@@ -155,7 +155,7 @@ namespace PGPWebmail.Models
         /// <summary>
         /// No Metadoc
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String userName
         {
@@ -166,7 +166,7 @@ namespace PGPWebmail.Models
             set
             {
                 this.ReportPropertyChanging("userName");
-                _userName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _userName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("userName");
             }
         }
@@ -175,7 +175,7 @@ namespace PGPWebmail.Models
         /// <summary>
         /// No Metadoc
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Boolean isLoggedIn
         {
@@ -186,7 +186,7 @@ namespace PGPWebmail.Models
             set
             {
                 this.ReportPropertyChanging("isLoggedIn");
-                _isLoggedIn = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _isLoggedIn = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("isLoggedIn");
             }
         }
@@ -200,18 +200,18 @@ namespace PGPWebmail.Models
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "CuentaCorreoUsuario", "CuentaCorreo")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<CuentaCorreo> cuentas
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "CuentaCorreoUsuario", "CuentaCorreo")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<CuentaCorreo> cuentas
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<CuentaCorreo>("PGPWebmailDbModel.CuentaCorreoUsuario", "CuentaCorreo");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<CuentaCorreo>("PGPWebmailDbModel.CuentaCorreoUsuario", "CuentaCorreo");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<CuentaCorreo>("PGPWebmailDbModel.CuentaCorreoUsuario", "CuentaCorreo", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<CuentaCorreo>("PGPWebmailDbModel.CuentaCorreoUsuario", "CuentaCorreo", value);
                 }
             }
         }
@@ -222,18 +222,18 @@ namespace PGPWebmail.Models
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "UsuarioBandeja", "Bandeja")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Bandeja> bandejas
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PGPWebmailDbModel", "UsuarioBandeja", "Bandeja")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Bandeja> bandejas
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Bandeja>("PGPWebmailDbModel.UsuarioBandeja", "Bandeja");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Bandeja>("PGPWebmailDbModel.UsuarioBandeja", "Bandeja");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Bandeja>("PGPWebmailDbModel.UsuarioBandeja", "Bandeja", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Bandeja>("PGPWebmailDbModel.UsuarioBandeja", "Bandeja", value);
                 }
             }
         }

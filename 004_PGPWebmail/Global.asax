@@ -1,0 +1,1 @@
+<%@ Application Inherits="PGPWebmail.MvcApplication" Language="C#" %>
