@@ -154,7 +154,7 @@ namespace Pop3
                 Encoding juego;
                 try { juego = Encoding.GetEncoding(Parametro(tipo, "charset") ?? "us-ascii"); }
                 catch { juego = latin1; }
-                msg.Body = juego.GetString(datos);
+                msg.Body = juego.GetString(datos).TrimStart('\uFEFF');
                 msg.IsBodyHtml = mediaType == "text/html";
             }
             else if (esAdjunto || !mediaType.StartsWith("text/"))
