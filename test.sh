@@ -1,6 +1,7 @@
 #!/bin/sh
 # Installs what the program needs on a fresh Debian machine, restores NuGet packages, starts the
-# services the tests use (mail servers, PGP web service stand-in), builds and runs all tests.
+# whole program with start.sh (mail servers, PGP web service stand-in, the web app the tests browse),
+# builds and runs all tests.
 set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
@@ -11,6 +12,5 @@ if ! dpkg -s $PAQUETES > /dev/null 2>&1; then
     DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y -q $PAQUETES
 fi
 dotnet restore tests/PGPWebmail.Tests.csproj
-[ -x mail/mail.sh ] && mail/mail.sh start
-[ -x stubs/start.sh ] && stubs/start.sh "$(pwd)/.run"
+./start.sh
 dotnet test tests/PGPWebmail.Tests.csproj --no-restore

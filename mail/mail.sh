@@ -1,8 +1,8 @@
 #!/bin/bash
 # Configures and starts (or stops) real mail servers from Debian's packages on 127.0.0.1 for the
 # test domain pgp.test: Postfix takes mail on port 25 and hands it to Dovecot over LMTP (port 24);
-# Dovecot serves the same mailboxes over POP3 (port 110). Mailboxes: a, b, c, d and e@pgp.test,
-# password "secreto". Needs root (low ports, /etc/postfix).
+# Dovecot serves the same mailboxes over POP3 (port 110). Every address @pgp.test has a mailbox,
+# with the password "secreto". Needs root (low ports, /etc/postfix).
 set -e
 RUN=$(cd "$(dirname "$0")/.." && pwd)/.run/dovecot
 MAILDIR=/var/mail/pgpwebmail
@@ -15,8 +15,6 @@ fi
 
 mkdir -p "$RUN" "$MAILDIR"
 chown mail:mail "$MAILDIR"
-: > "$RUN/users"
-for u in a b c d e; do echo "$u@pgp.test:{PLAIN}secreto::::::" >> "$RUN/users"; done
 
 cat > "$RUN/dovecot.conf" <<CONF
 protocols = pop3 lmtp
@@ -32,8 +30,8 @@ mail_gid = mail
 mail_location = maildir:$MAILDIR/%d/%n
 pop3_uidl_format = %08Xu%08Xv
 passdb {
-  driver = passwd-file
-  args = $RUN/users
+  driver = static
+  args = password=secreto
 }
 userdb {
   driver = static

@@ -134,7 +134,9 @@ namespace Pop3
                     if (partes[i].StartsWith("--")) break;
                     Dictionary<string, string> cabParte;
                     string cuerpoParte;
-                    Separar(partes[i].TrimStart('\r', '\n'), out cabParte, out cuerpoParte);
+                    // The line break before a delimiter belongs to the delimiter.
+                    string parte = partes[i].EndsWith("\r\n") ? partes[i].Substring(0, partes[i].Length - 2) : partes[i];
+                    Separar(parte.TrimStart('\r', '\n'), out cabParte, out cuerpoParte);
                     LeerParte(msg, cabParte, cuerpoParte);
                 }
                 return;
