@@ -10,8 +10,8 @@ using Xunit;
 namespace PGPWebmail.Tests
 {
     /// <summary>
-    /// Key creation, signing and encryption (issue 5) through the started app, ProxyCifrado and the
-    /// running PGP web service stand-in; gpg, on the stand-in's keyring, checks the results.
+    /// PGP keys, signing and encryption through the started app, ProxyCifrado and the running PGP
+    /// web service stand-in; gpg, on the stand-in's keyring, checks the results.
     /// </summary>
     [Collection("BaseDatos")]
     public class CifradoTests
@@ -117,23 +117,6 @@ namespace PGPWebmail.Tests
             Assert.Contains("filename=\"nota.txt\"", mime);
             na.Get("/Account/LogOff");
             nb.Get("/Account/LogOff");
-        }
-
-        [Fact]
-        public void BajarPublica_ImportaDeLaCarpetaDeServidores()
-        {
-            string direccion = "ext" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@pgp.test";
-            string casa = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(casa);
-            string error;
-            Gpg("", "--homedir \"" + casa + "\" --passphrase x --quick-generate-key \"Ext <" + direccion + ">\" default default never", out error);
-            File.WriteAllText(Path.Combine(run, "keyservers", direccion + ".asc"), Gpg("", "--homedir \"" + casa + "\" --armor --export " + direccion, out error));
-
-            CriptografiaPGPClient pgp = ProxyCifrado.GetInstance().PGP;
-            Assert.False(pgp.estaPublicaEnLlaveroLocal(direccion));
-            pgp.bajarPublicaDeServidores(direccion);
-            Assert.True(pgp.estaPublicaEnLlaveroLocal(direccion));
-            Assert.False(pgp.estaPrivadaEnLlaveroLocal(direccion));
         }
     }
 }

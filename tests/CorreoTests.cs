@@ -9,7 +9,7 @@ using Xunit;
 namespace PGPWebmail.Tests
 {
     /// <summary>
-    /// Sending and receiving through the started app and the real SMTP and POP3 servers (issue 4),
+    /// Sending and receiving through the started app and the real SMTP and POP3 servers,
     /// and the MIME rules they rest on.
     /// </summary>
     public class CorreoTests

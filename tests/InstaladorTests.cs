@@ -7,7 +7,7 @@ using Xunit;
 namespace PGPWebmail.Tests
 {
     /// <summary>
-    /// CustomInstall.InstallClass loaded by the installation host with /targetdir (issue 7 of GAPS.md).
+    /// The installer: CustomInstall.InstallClass loaded by the installation host with /targetdir.
     /// </summary>
     public class InstaladorTests
     {

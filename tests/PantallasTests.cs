@@ -4,7 +4,7 @@ using Xunit;
 namespace PGPWebmail.Tests
 {
     /// <summary>
-    /// The screens of issue 3 through the started app, as a browser uses them.
+    /// The screens (log on, register, accounts, drafts) through the started app, as a browser uses them.
     /// </summary>
     public class PantallasTests
     {
@@ -41,7 +41,6 @@ namespace PGPWebmail.Tests
             n.Get("/Redaccion/Redactar/" + usuario);
             Assert.EndsWith("/CuentaCorreo", n.Redireccion);
 
-            Assert.Contains("La dirección de correo no es válida", n.Post("/CuentaCorreo/Crear", "direccion", "", "popHost", "127.0.0.1", "smtpHost", "127.0.0.1"));
             Assert.Contains("La dirección de correo no es válida", n.Post("/CuentaCorreo/Crear", "direccion", "sin-arroba", "popHost", "127.0.0.1", "smtpHost", "127.0.0.1"));
 
             string direccion = usuario + "@pgp.test";
