@@ -102,6 +102,22 @@ namespace PGPWebmail.Tests
         }
 
         [Fact]
+        public void Cifrar_ClaveCaducada_AvisaYNoTocaCuerpoNiAdjuntos()
+        {
+            string usuario, direccion, error;
+            Navegador n = Navegador.ConCuenta(out usuario, out direccion);
+            string caducada = "caducada" + usuario + "@pgp.test";
+            Gpg("", "--passphrase \"\" --quick-generate-key \"<" + caducada + ">\" default default seconds=1", out error);
+            System.Threading.Thread.Sleep(2000);
+            string pagina = Redactar(n, usuario, direccion, caducada, "Cifrar");
+            Assert.Contains("Error al cifrar el email.", pagina);
+            Assert.Equal("Texto secreto", Cuerpo(pagina));
+            string ruta = Regex.Match(n.Subir(usuario, "nota.txt", "adjunto"), "\"guid\":\"([^\"]+)\"").Groups[1].Value;
+            Assert.Contains("name=\"chkAttachnota.txt\"", Redactar(n, usuario, direccion, caducada, "Cifrar", "chkAttachnota.txt", ruta));
+            n.Get("/Account/LogOff");
+        }
+
+        [Fact]
         public void CifrarYFirmar_ConAdjunto_CifraElMimeFirmado()
         {
             string usuarioA, a, usuarioB, b;

@@ -62,6 +62,9 @@ namespace PGPWebmail.Tests
         {
             Assert.Equal("Reunión mañana", new QuotedString("=?utf-8?Q?Reuni=C3=B3n_ma=C3=B1ana?=").DecodeQuoted());
             Assert.Equal("Re: ¿qué tal?", new QuotedString("Re: =?iso-8859-1?B?v3F16SB0YWw/?=").DecodeQuoted());
+            Assert.Equal("Hola mundo", new QuotedString("=?utf-8?B?SG9sYQ==?= mundo").DecodeQuoted());
+            Assert.Equal("ñandúñandú", new QuotedString("=?utf-8?B?w7FhbmTDug==?==?utf-8?B?w7FhbmTDug==?=").DecodeQuoted());
+            Assert.Equal("éé", new QuotedString("=?utf-8?Q?=C3=A9=C3=A9?=").DecodeQuoted());
             Assert.Equal("sin codificar", new QuotedString("sin codificar").DecodeQuoted());
         }
 

@@ -14,6 +14,8 @@ namespace PGPWebmail.Tests
             Navegador n = new Navegador();
             n.Get("/Redaccion/Index/nadie");
             Assert.StartsWith("/Account/LogOn", n.Redireccion);
+            n.Get("/Redaccion/ListaEnviados/nadie");
+            Assert.StartsWith("/Account/LogOn", n.Redireccion);
 
             string usuario = "u" + System.Guid.NewGuid().ToString("N").Substring(0, 10);
             n.Post("/Account/Register", "userName", usuario, "password", "pw", "confirmPassword", "pw");
@@ -39,6 +41,8 @@ namespace PGPWebmail.Tests
             n.Post("/Account/Register", "userName", usuario, "password", "pw", "confirmPassword", "pw");
 
             n.Get("/Redaccion/Redactar/" + usuario);
+            Assert.EndsWith("/CuentaCorreo", n.Redireccion);
+            n.Post("/Redaccion/Redactar/" + usuario, "Name", usuario, "email.EmailId", "0", "email.asunto", "s", "email.cuerpo", "c", "btnGuardar", "Guardar");
             Assert.EndsWith("/CuentaCorreo", n.Redireccion);
 
             Assert.Contains("La dirección de correo no es válida", n.Post("/CuentaCorreo/Crear", "direccion", "sin-arroba", "popHost", "127.0.0.1", "smtpHost", "127.0.0.1"));
@@ -92,6 +96,29 @@ namespace PGPWebmail.Tests
             Assert.Equal("/Lectura/Index/" + usuario, n.Redireccion);
             Assert.DoesNotContain("lMailId=" + id, n.Get("/Redaccion/VerListaBorradores/" + usuario));
             n.Get("/Account/LogOff");
+        }
+
+        [Fact]
+        public void Borradores_DeOtroUsuario_NiSeVenNiSeTocan()
+        {
+            string usuario, direccion, otro, otraDireccion;
+            Navegador n = Navegador.ConCuenta(out usuario, out direccion);
+            Navegador o = Navegador.ConCuenta(out otro, out otraDireccion);
+            string ajena = Regex.Match(o.Subir(otro, "ajena.txt", "de otro"), "\"guid\":\"([^\"]+)\"").Groups[1].Value;
+            string pagina = n.Post("/Redaccion/Redactar/" + usuario, "Name", usuario, "email.EmailId", "0", "cuentas", direccion,
+                "email.strPara", "x1@pgp.test", "email.asunto", "Privado", "email.cuerpo", "solo mío", "chkAttachajena.txt", ajena, "btnGuardar", "Guardar");
+            Assert.DoesNotContain("chkAttachajena.txt", pagina);
+            string id = Regex.Match(pagina, "name=\"email.EmailId\" value=\"(\\d+)\"").Groups[1].Value;
+
+            Assert.DoesNotContain("Privado", o.Get("/Redaccion/ListaBorradores/" + usuario));
+            Assert.DoesNotContain("solo mío", o.Get("/Redaccion/Redactar/" + otro + "?lMailId=" + id));
+            Assert.Contains("\"success\":false", o.Post("/Redaccion/BorrarBorrador/" + otro, "id", id));
+            o.Post("/Redaccion/Redactar/" + otro, "Name", otro, "email.EmailId", id, "btnDescartar", "Descartar");
+            o.Post("/Redaccion/Redactar/" + otro, "Name", otro, "email.EmailId", id, "cuentas", otraDireccion,
+                "email.strPara", "x1@pgp.test", "email.asunto", "Cambiado", "email.cuerpo", "otro texto", "btnGuardar", "Guardar");
+            Assert.Contains(">Privado<", n.Get("/Redaccion/VerListaBorradores/" + usuario));
+            n.Get("/Account/LogOff");
+            o.Get("/Account/LogOff");
         }
     }
 }

@@ -60,7 +60,7 @@ namespace CustomInstall
             {
                 string sRuta = this.Context.Parameters["targetdir"];
 						
-                sRuta.TrimEnd( new char[2]{'\\','/'} );
+                sRuta = sRuta.TrimEnd( new char[2]{'\\','/'} );
 						
                 // The target folder name is compared in lower case to pick the site, and the mail
                 // site is tested first, so a path naming both gets only the mail folders.
@@ -151,6 +151,7 @@ namespace CustomInstall
                 oProceso.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 oProceso.Start();
                 oProceso.WaitForExit();
+                oProceso.Dispose();
             }
             catch
             {

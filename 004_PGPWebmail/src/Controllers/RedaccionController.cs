@@ -27,7 +27,7 @@ namespace PGPWebmail.Controllers
         using (Repositorio repo = new Repositorio())
         {
             ViewData["PaginationPage"] = page ?? 0;
-            ViewData["TotalRecords"] = repo.GetTotalEnviados(Name);
+            ViewData["TotalRecords"] = repo.GetTotalEnviados(User.Identity.Name);
 
             return View();
         }
@@ -69,6 +69,7 @@ namespace PGPWebmail.Controllers
             }
       }
 
+    [Authorize()]
     [CacheControl(HttpCacheability.NoCache)]
     [HttpGet()]
     public PartialViewResult ListaEnviados(string Name, int? page)
@@ -76,7 +77,7 @@ namespace PGPWebmail.Controllers
         Repositorio repo = new Repositorio();
         ListaCorreosViewData viewData = new ListaCorreosViewData();
 
-        viewData.Correos = repo.Get50Enviados(page ?? 0, Name);
+        viewData.Correos = repo.Get50Enviados(page ?? 0, User.Identity.Name);
         viewData.PaginationPage = page;
         return PartialView("ListaEnviados", viewData);
     }
@@ -90,7 +91,7 @@ namespace PGPWebmail.Controllers
         AutomaticUserIsIn(Name);
         using (Repositorio repo = new Repositorio())
         {
-            ViewData["TotalRecords"] = repo.GetTotalBorradores(Name);
+            ViewData["TotalRecords"] = repo.GetTotalBorradores(User.Identity.Name);
 
             return View();
         }
@@ -99,6 +100,7 @@ namespace PGPWebmail.Controllers
     /// <summary>
     /// Vista PartialView de Lista de Borradores
     /// </summary>
+    [Authorize()]
     [CacheControl(HttpCacheability.NoCache)]
     [HttpGet()]
     public PartialViewResult ListaBorradores(string Name, int? page)
@@ -106,7 +108,7 @@ namespace PGPWebmail.Controllers
             Repositorio repo = new Repositorio();
             ListaCorreosViewData viewData = new ListaCorreosViewData();
 
-            viewData.Correos = repo.Get50Borradores(page ?? 0, Name);
+            viewData.Correos = repo.Get50Borradores(page ?? 0, User.Identity.Name);
             return PartialView("ListaBorradores", viewData);
     }
 
@@ -124,12 +126,12 @@ namespace PGPWebmail.Controllers
         Email mail = null;
         if (lMailId.HasValue)
             mail = repo.GetEmailById(lMailId.Value);
-        else
+        if (mail == null || mail.bandeja.usu.userName != User.Identity.Name)
             mail = new Email();
         viewData.email = mail;
         viewData.email.fecha = DateTime.Now;
 
-        IEnumerable<CuentaCorreo> cuentas = repo.GetCuentasCorreo(Name);
+        IEnumerable<CuentaCorreo> cuentas = repo.GetCuentasCorreo(User.Identity.Name);
         if (cuentas == null)
             return RedirectToAction("Index", "CuentaCorreo");
 
@@ -197,7 +199,7 @@ namespace PGPWebmail.Controllers
         }
         viewData.email.strCopiaOculta = viewData.email.strCopiaOculta.TrimEnd(',', ' ');
 
-        viewData.email.bandeja = repo.GetBandejaBorradores(Name);
+        viewData.email.bandeja = repo.GetBandejaBorradores(User.Identity.Name);
         return View(viewData);
     }
 
@@ -225,7 +227,7 @@ namespace PGPWebmail.Controllers
        else
            accion = collection[1].ToLower();
 
-       string Name = collection["Name"];
+       string Name = User.Identity.Name;
 
        ActionResult resultado;
        if (accion.Contains("descarta"))
@@ -251,7 +253,7 @@ namespace PGPWebmail.Controllers
        using (Repositorio repo = new Repositorio())
        {
            Email borrador = repo.GetEmailById(long.Parse(collection["email.EmailId"]));
-           if (borrador != null)
+           if (borrador != null && borrador.bandeja.usu.userName == Name)
                repo.DeleteEmail(borrador);
 
            return RedirectToAction("Index","Lectura", new { Name = Name });
@@ -302,7 +304,7 @@ namespace PGPWebmail.Controllers
                     if (enviados != null)
                         encontrados = enviados.Where(e => e.EmailId == viewData.email.EmailId && e.bandeja.tipoBandeja == "enviados");
 
-                    while (encontrados == null || (encontrados.Count() == 0 && intentos < 10))
+                    while ((encontrados == null || encontrados.Count() == 0) && intentos < 10)
                     {
                         intentos++;
                         Thread.Sleep(1000);
@@ -349,7 +351,7 @@ namespace PGPWebmail.Controllers
         {
             viewData.email = null;
             viewData.email = repositorio.GetEmailById(long.Parse(collection["email.EmailId"]));
-            if (viewData.email == null)
+            if (viewData.email == null || viewData.email.bandeja.usu.userName != Name)
             {
                 viewData.email = new Email();
                 esNuevo = true;
@@ -412,9 +414,12 @@ namespace PGPWebmail.Controllers
 
                 List<FicheroAdjunto> adjuntosMarcados = new List<FicheroAdjunto>();
                 IEnumerable<string> clavesAdjuntos = collection.Cast<string>().Where(i => i.StartsWith("chkAttach"));
+                string carpetaUsuario = Path.GetFullPath(this.HttpContext.Server.MapPath("~/Attachments/Uploads/" + Name + "/"));
                 foreach (string clave in clavesAdjuntos)
                 {
                     string ruta = collection[clave];
+                    if (!Path.GetFullPath(ruta).StartsWith(carpetaUsuario, StringComparison.OrdinalIgnoreCase))
+                        continue;
                     string nombreGuid = Path.GetFileNameWithoutExtension(ruta);
                     Guid adjId = new Guid(nombreGuid);
                     FicheroAdjunto adjunto = null;
@@ -460,7 +465,7 @@ namespace PGPWebmail.Controllers
                 }
                 catch { }
             }
-            catch { }
+            catch { ModelState.AddModelError("", "Error en las direcciones o los adjuntos"); }
 
             if (esNuevo)
                 repositorio.AddEmail(viewData.email);
@@ -472,7 +477,8 @@ namespace PGPWebmail.Controllers
         }
 
         IEnumerable<CuentaCorreo> cuentas = repositorio.GetCuentasCorreo(Name);
-        viewData.cuentas = new SelectList(cuentas.ToList(), "EmailAddr.direccion", "EmailAddr.direccion", sRemite);
+        if (cuentas != null)
+            viewData.cuentas = new SelectList(cuentas.ToList(), "EmailAddr.direccion", "EmailAddr.direccion", sRemite);
         return viewData;
     }
 
@@ -557,10 +563,16 @@ namespace PGPWebmail.Controllers
                 }
                 else
                 {
-                    viewData.email.cuerpo = pgp.cifrar(out resultado, viewData.email.cuerpo, conClave);
+                    string textoCifrado = pgp.cifrar(out resultado, viewData.email.cuerpo, conClave);
+                    if (resultado.TrimStart().StartsWith("0"))
+                        viewData.email.cuerpo = textoCifrado;
+                    else
+                        log.logWarning(1, "[red]  cifrar error: " + resultado);
                 }
                 viewData.DireccionesSinClave = sinClave;
-                if (viewData.email.adjuntos != null && viewData.email.adjuntos.Count > 0)
+                if (!resultado.TrimStart().StartsWith("0"))
+                    ModelState.AddModelError("", "Error al cifrar el email.");
+                else if (viewData.email.adjuntos != null && viewData.email.adjuntos.Count > 0)
                     viewData.email.adjuntos.Clear();
             }
             repo.UpdateDataToDB();
@@ -926,7 +938,7 @@ namespace PGPWebmail.Controllers
         using (Repositorio repo = new Repositorio())
         {
             Email borrador = repo.GetEmailById(id);
-            if (borrador != null)
+            if (borrador != null && borrador.bandeja.usu.userName == User.Identity.Name)
             {
                 if (repo.DeleteEmail(borrador))
                 {

@@ -63,7 +63,9 @@ namespace PGPWebmail.Models
             // the message was received through POP.
             try
             {
-                smtpClient.Send(msgVerificacion);
+                using (smtpClient)
+                using (msgVerificacion)
+                    smtpClient.Send(msgVerificacion);
 
                 return true;
             }

@@ -1018,7 +1018,8 @@ namespace PGPWebmail.Models {
 
             try
             {
-                SmtpServer.Send((System.Net.Mail.MailMessage)RxMail);
+                using (SmtpServer)
+                    SmtpServer.Send((System.Net.Mail.MailMessage)RxMail);
             }
             catch
             {

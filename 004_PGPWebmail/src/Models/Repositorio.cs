@@ -519,6 +519,9 @@ namespace PGPWebmail.Models
                             catch
                             {
                             }
+                            // A new address already added and not yet saved is taken again, not added twice.
+                            if (curentry == null)
+                                curentry = context.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added).Select(e => e.Entity).OfType<EmailAddr>().FirstOrDefault(a => a.direccion == addrs[k]);
                             if (curentry != null)
                             {
                                 parsedemails.Add(curentry);

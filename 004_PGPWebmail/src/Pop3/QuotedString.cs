@@ -44,10 +44,8 @@ namespace Pop3
 
         private string DecodeQuoted(string mimeString)
         {
-            string dataString = "";
             string encodedChar = mimeString;
             string decodeResult = "";
-            char encoding = '?';
 
             // Empty input skips the loop and returns an empty string; null input throws here.
             while (encodedChar.Length != 0)
@@ -68,30 +66,27 @@ namespace Pop3
                     this.charSet = match.Groups["charset"].Value;
 
                     // charSet is overwritten by every word; the hex evaluators and the base64 step
-                    // after the loop read its current value.
+                    // read its current value.
                     string dataEncoding = match.Groups["encoding"].Value.ToUpper();
                     string value = match.Groups["value"].Value;
 
                     if (dataEncoding.ToLower().Equals("b"))
                     { // base 64
-                        encoding = 'b';
-
-                        // Base64 text is only gathered here and decoded once after the loop.
-                        dataString += value;
+                        // Each word is decoded on its own, in place, with its own charset;
+                        // GetEncoding throws on an unknown name and FromBase64String on malformed data.
+                        decodeResult += System.Text.Encoding.GetEncoding(charSet).GetString(System.Convert.FromBase64String(value));
 
                     }
                     else
                         if (dataEncoding.ToLower().Equals("q"))
                         { // quoted printable
-                            encoding = 'q';
-
                             //voy reemplazando los caracteres UTF-8 codificados y los guardo en decodeResult
 
-                            Regex regExpr = new Regex(@"(\=([0-9A-F][0-9A-F])\=([0-9A-F][0-9A-F])\=([0-9A-F][0-9A-F]))", RegexOptions.IgnoreCase);
-                            // Underscores become spaces first. Longer byte runs are decoded first
-                            // so the bytes of one multibyte character stay together: in UTF-8,
+                            Regex regExpr = new Regex(@"(\=([0-9A-F][0-9A-F]))+", RegexOptions.IgnoreCase);
+                            // Underscores become spaces first. Each run of encoded bytes is decoded
+                            // whole so the bytes of one multibyte character stay together: in UTF-8,
                             // "=C3=A9" becomes "é", which decoding each byte alone would not give.
-                            string result1 = regExpr.Replace(value.Replace('_', ' '), new MatchEvaluator(this.TripleHexDecoderEvaluator));
+                            string result1 = regExpr.Replace(value.Replace('_', ' '), new MatchEvaluator(this.HexRunDecoderEvaluator));
 
                             regExpr = new Regex(@"(\=([0-9A-F][0-9A-F])\=([0-9A-F][0-9A-F]))", RegexOptions.IgnoreCase);
 
@@ -127,14 +122,6 @@ namespace Pop3
                 }
             }
 
-            // Decoded with the charset of the last matched word; GetEncoding throws on an unknown
-            // name and FromBase64String on malformed data.
-            if (encoding == 'b')
-            {
-                System.Text.Encoding encoder = System.Text.Encoding.GetEncoding(charSet);
-                Byte[] convertedBytes = System.Convert.FromBase64String(dataString);
-                decodeResult += encoder.GetString(convertedBytes);
-            }
             return decodeResult;
 
         }
@@ -168,18 +155,12 @@ namespace Pop3
             return returner;
         }
 
-        private string TripleHexDecoderEvaluator(Match m)
+        private string HexRunDecoderEvaluator(Match m)
         {
-            string hexNumber1 = m.Groups[2].Value;
-            int decValue1 = System.Convert.ToInt32(hexNumber1, 16);
-
-            string hexNumber2 = m.Groups[3].Value;
-            int decValue2 = System.Convert.ToInt32(hexNumber2, 16);
-
-            string hexNumber3 = m.Groups[4].Value;
-            int decValue3 = System.Convert.ToInt32(hexNumber3, 16);
-
-            Byte[] convertedBytes = new Byte[] { (Byte)decValue1, (Byte)decValue2, (Byte)decValue3 };
+            // Group 2 holds one capture for each hex pair of the run.
+            Byte[] convertedBytes = new Byte[m.Groups[2].Captures.Count];
+            for (int i = 0; i < convertedBytes.Length; i++)
+                convertedBytes[i] = System.Convert.ToByte(m.Groups[2].Captures[i].Value, 16);
             string returner = System.Text.Encoding.GetEncoding(charSet).GetString(convertedBytes);
             return returner;
         }
