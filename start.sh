@@ -1,12 +1,12 @@
 #!/bin/sh
 # Starts the whole program on 127.0.0.1: builds it, makes the database from its schema if missing,
 # starts the mail servers and the PGP web service stand-in, then nginx + fastcgi-mono-server4
-# serving 004_PGPWebmail. Stop it with: ./start.sh stop
+# serving PGPWebmail. Stop it with: ./start.sh stop
 set -e
 cd "$(dirname "$0")"
 ROOT=$(pwd)
 RUN=$ROOT/.run
-WEB=$ROOT/004_PGPWebmail
+WEB=$ROOT/PGPWebmail
 PORT=${PGPWEBMAIL_PORT:-8080}
 export MONO_IOMAP=all
 
