@@ -391,9 +391,9 @@ namespace PGPWebmail.Models {
                 index = 0;
 
             //escribir el fichero desde ese punto
-            using (System.IO.StreamWriter sr = new System.IO.StreamWriter(filepath,false))
+            using (System.IO.StreamWriter sw = new System.IO.StreamWriter(filepath,false))
             {
-                sr.Write(mime.Substring(index));
+                sw.Write(mime.Substring(index));
             }
 
             return filepath;
@@ -991,24 +991,24 @@ namespace PGPWebmail.Models {
         /// <returns>True si envía el email correctamente, false si no</returns>
         public bool enviar( Email mail)
         {
-            Pop3.RxMailMessage RxMail = (Pop3.RxMailMessage)mail;
-            System.Net.Mail.SmtpClient SmtpServer = null;
+            Pop3.RxMailMessage rxMail = (Pop3.RxMailMessage)mail;
+            System.Net.Mail.SmtpClient smtpClient = null;
 
             try
             {
-                SmtpServer = new System.Net.Mail.SmtpClient(host, puerto);
+                smtpClient = new System.Net.Mail.SmtpClient(host, puerto);
 
                 if (requiereSSL)
                 {
-                    SmtpServer.EnableSsl = true;
+                    smtpClient.EnableSsl = true;
                 }
 
                 if (requiereAutenticacion)
                 {
-                    SmtpServer.UseDefaultCredentials = false;
+                    smtpClient.UseDefaultCredentials = false;
                     string username = cuenta.usuario;
                     string pass = MetodosDeExtension.Desofuscar(cuenta.contrasena, username);
-                    SmtpServer.Credentials = new System.Net.NetworkCredential(username, pass);
+                    smtpClient.Credentials = new System.Net.NetworkCredential(username, pass);
                 }
             }
             catch
@@ -1018,8 +1018,8 @@ namespace PGPWebmail.Models {
 
             try
             {
-                using (SmtpServer)
-                    SmtpServer.Send((System.Net.Mail.MailMessage)RxMail);
+                using (smtpClient)
+                    smtpClient.Send(rxMail);
             }
             catch
             {
