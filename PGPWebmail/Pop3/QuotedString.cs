@@ -44,23 +44,23 @@ namespace Pop3
 
         private string DecodeQuoted(string mimeString)
         {
-            string encodedChar = mimeString;
+            string remaining = mimeString;
             string decodeResult = "";
 
             // Empty input skips the loop and returns an empty string; null input throws here.
-            while (encodedChar.Length != 0)
+            while (remaining.Length != 0)
             {
                 // The lazy groups stop each match at the first "?=", so back-to-back encoded words
                 // are matched one at a time.
-                Match match = Regex.Match(encodedChar, @"=\?(?<charset>.*?)\?(?<encoding>[qQbB])\?(?<value>.*?)\?=");
+                Match match = Regex.Match(remaining, @"=\?(?<charset>.*?)\?(?<encoding>[qQbB])\?(?<value>.*?)\?=");
 
 
                 if (match.Success)
                 {
 
                     // Text before the encoded word is kept unchanged.
-                    int Startcharindex = encodedChar.IndexOf(match.Value);
-                    decodeResult += encodedChar.Substring(0, Startcharindex);
+                    int startCharIndex = remaining.IndexOf(match.Value);
+                    decodeResult += remaining.Substring(0, startCharIndex);
 
                     //examples : "=?windows-1252?q?suscripción on-line a Acrobat.com=3F?=";
                     this.charSet = match.Groups["charset"].Value;
@@ -104,11 +104,11 @@ namespace Pop3
                             return mimeString;
                         }
 
-                    Startcharindex = encodedChar.IndexOf(match.Value);
+                    startCharIndex = remaining.IndexOf(match.Value);
 
-                    int start = Startcharindex + match.Length;
+                    int start = startCharIndex + match.Length;
 
-                    encodedChar = encodedChar.Substring(start);
+                    remaining = remaining.Substring(start);
 
                 }
                 else
@@ -118,7 +118,7 @@ namespace Pop3
                     if (string.IsNullOrWhiteSpace(decodeResult)) 
                         return mimeString;
                     else
-                        return decodeResult + encodedChar;
+                        return decodeResult + remaining;
                 }
             }
 
@@ -138,8 +138,7 @@ namespace Pop3
             Byte[] convertedBytes = new Byte[1];
             convertedBytes[0] = System.Convert.ToByte(decValue);
 
-            string returner = System.Text.Encoding.GetEncoding(charSet).GetString(convertedBytes);
-            return returner;
+            return System.Text.Encoding.GetEncoding(charSet).GetString(convertedBytes);
         }
 
         private string DoubleHexDecoderEvaluator(Match m)
@@ -151,8 +150,7 @@ namespace Pop3
             int decValue2 = System.Convert.ToInt32(hexNumber2, 16);
 
             Byte[] convertedBytes = new Byte[] { (Byte)decValue1, (Byte)decValue2 };
-            string returner = System.Text.Encoding.GetEncoding(charSet).GetString(convertedBytes);
-            return returner;
+            return System.Text.Encoding.GetEncoding(charSet).GetString(convertedBytes);
         }
 
         private string HexRunDecoderEvaluator(Match m)
@@ -161,8 +159,7 @@ namespace Pop3
             Byte[] convertedBytes = new Byte[m.Groups[2].Captures.Count];
             for (int i = 0; i < convertedBytes.Length; i++)
                 convertedBytes[i] = System.Convert.ToByte(m.Groups[2].Captures[i].Value, 16);
-            string returner = System.Text.Encoding.GetEncoding(charSet).GetString(convertedBytes);
-            return returner;
+            return System.Text.Encoding.GetEncoding(charSet).GetString(convertedBytes);
         }
     }
     #endregion
