@@ -106,11 +106,9 @@ namespace PGPWebmail.Models
         {
             lock (context)
             {
-                CuentaCorreo cuenta = null;
                 try
                 {
-                    cuenta = context.CuentaCorreoSet.SingleOrDefault(c => c.CuentaId == cuentaId);
-                    return cuenta;
+                    return context.CuentaCorreoSet.SingleOrDefault(c => c.CuentaId == cuentaId);
                 }
                 catch (InvalidOperationException)
                 {
@@ -128,11 +126,9 @@ namespace PGPWebmail.Models
         {
             lock (context)
             {
-                CuentaCorreo cuenta = null;
                 try
                 {
-                    cuenta = context.CuentaCorreoSet.SingleOrDefault(c => c.EmailAddr.direccion == sDir);
-                    return cuenta;
+                    return context.CuentaCorreoSet.SingleOrDefault(c => c.EmailAddr.direccion == sDir);
                 }
                 catch (InvalidOperationException)
                 {
@@ -194,18 +190,15 @@ namespace PGPWebmail.Models
         }
         public Int64 GetTotalBorradores(string sUserName)
         {
-            Int64 total;
             lock (context)
             {
-                total = -1;
                 Usuario usu = this.GetUsuarioByName(sUserName);
                 try
                 {
                     var mails = context.EmailSet
                         .Where(e => e.bandeja.usu.UsuarioId == usu.UsuarioId && e.bandeja.tipoBandeja == "borradores")
                         .OrderByDescending(e => e.asunto);
-                    total = mails.Count();
-                    return total;
+                    return mails.Count();
                 }
                 catch
                 {
@@ -245,18 +238,15 @@ namespace PGPWebmail.Models
 
         public Int64 GetTotalEnviados(string sUserName)
         {
-            Int64 total;
             lock (context)
             {
-                total = -1;
                 Usuario usu = this.GetUsuarioByName(sUserName);
                 try
                 {
                     var mails = context.EmailSet
                         .Where(e => e.bandeja.usu.UsuarioId == usu.UsuarioId && e.bandeja.tipoBandeja == "enviados")
                         .OrderByDescending(e => e.asunto);
-                    total = mails.Count();
-                    return total;
+                    return mails.Count();
                 }
                 catch
                 {
@@ -294,8 +284,6 @@ namespace PGPWebmail.Models
         }
         public Int64 GetTotalRecibidos(string sUserName)
         {
-            Int64 total;
-            total = -1;
             lock (context)
             {
                 Usuario usu = this.GetUsuarioByName(sUserName);
@@ -304,8 +292,7 @@ namespace PGPWebmail.Models
                     var mails = context.EmailSet
                         .Where(e => e.bandeja.usu.UsuarioId == usu.UsuarioId && e.bandeja.tipoBandeja == "recibidos")
                         .OrderByDescending(e => e.asunto);
-                    total = mails.Count();
-                    return total;
+                    return mails.Count();
                 }
                 catch
                 {
@@ -344,7 +331,6 @@ namespace PGPWebmail.Models
         internal Usuario GetUsuarioByName(string userName)
         {
             IQueryable<Usuario> results;
-            Usuario found;
             int results_found;
             lock (context)
             {
@@ -356,8 +342,7 @@ namespace PGPWebmail.Models
                 {
                     foreach (Usuario res in results)
                     {
-                        found = res;
-                        return found;
+                        return res;
                     }
                 }
                 results =
@@ -366,7 +351,6 @@ namespace PGPWebmail.Models
                 results_found = 0;
                 foreach (Usuario res in results)
                 {
-                    found = res;
                     ++results_found;
                 }
                 if (results_found == 0)
@@ -550,7 +534,7 @@ namespace PGPWebmail.Models
                 try
                 {
                     IQueryable<ClavePGP> found = context.ClavePGPSet.Where(a => a.direccion == dir);
-                    foreach (ClavePGP ema in found) return ema;
+                    foreach (ClavePGP clave in found) return clave;
                 }
                 catch
                 {
