@@ -349,7 +349,6 @@ namespace PGPWebmail.Controllers
 
         try
         {
-            viewData.email = null;
             viewData.email = repositorio.GetEmailById(long.Parse(collection["email.EmailId"]));
             if (viewData.email == null || viewData.email.bandeja.usu.userName != Name)
             {
@@ -449,7 +448,7 @@ namespace PGPWebmail.Controllers
                 {
                     do
                     {
-                        descartados = viewData.email.adjuntos.Select(x => x).Except(adjuntosMarcados.Select(x => x));
+                        descartados = viewData.email.adjuntos.Except(adjuntosMarcados);
                         foreach (FicheroAdjunto adjunto in descartados)
                         {
                             try
